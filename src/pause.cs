@@ -333,7 +333,7 @@ public class pause : MonoBehaviour
 	{
 		print ("next");
 		loading.SetActive (true);
-        Application.LoadLevel ("gameplay");
+        Application.LoadLevel ("tortezo");
         // PlayerPrefs.GetInt without a default returns 0 for a missing key, so a missing "level"
         // matches no branch.
         if (PlayerPrefs.GetInt("level")==2&&PlayerPrefs.GetString("level2") == "clear")
