@@ -86,9 +86,9 @@ public static class Game
 	static void Show()
 	{
 		Console.WriteLine("scene: " + Player.scenes[Application.loadedLevel].name);
-		Console.WriteLine("active: " + string.Join(", ", Player.objects.Where(g => g.activeInHierarchy).Select(g => g.name)));
-		Console.WriteLine("hud: " + string.Join(", ", Player.objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null)
-			.Select(g => g.name + " " + g.GetComponent<Text>().text)));
+		GameObject[] active = Player.objects.Where(g => g.activeInHierarchy).ToArray();
+		Console.WriteLine("active: " + string.Join(", ", active.Select(g => g.name)));
+		Console.WriteLine("hud: " + string.Join(", ", active.Select(g => g.GetComponent<Text>()).Where(t => t != null).Select(t => t.gameObject.name + " " + t.text)));
 		Console.WriteLine("prefs: " + string.Join(", ", PlayerPrefs.values.Select(p => p.Key + "=" + p.Value)));
 		Console.WriteLine($"timeScale {Time.timeScale}, volume {AudioListener.volume}, audio paused {AudioListener.pause}");
 	}

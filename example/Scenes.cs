@@ -30,6 +30,7 @@ public static class Scenes
 		Transform explode = Player.Prefab("explode").transform;
 		GameObject other = new GameObject("other");
 		other.AddComponent<AudioSource>().clip = Clip("bottlebreak");
+		AudioClip hit = Clip("bullethit");
 		for (int n = 1; n <= 15; n++) {
 			GameObject level = (GameObject)typeof(pause).GetField("level" + n).GetValue(levels);
 			for (int i = 1; i <= 3; i++) {
@@ -37,7 +38,7 @@ public static class Scenes
 				bottle.gameObject.tag = "a";
 				bottle.explode = explode;
 				bottle.other = other;
-				bottle.HitSound = Clip("bullethit");
+				bottle.HitSound = hit;
 			}
 		}
 
