@@ -17,12 +17,12 @@ public class gamecontrol : MonoBehaviour
 	public float fixtime = 30.0f;
 
 	/// <summary>
-	/// Sets clip and time per level. The saved "level" reads 0 when unset, and any level outside 1
-	/// to 15 keeps Clip and fixtime as they were.
+	/// Sets clip and time per level. The saved "level" reads 1 when unset, as in pause.Start, and any
+	/// level outside 1 to 15 keeps Clip and fixtime as they were.
 	/// </summary>
 	void Start ()
 	{
-		if (PlayerPrefs.GetInt ("level") == 1) {
+		if (PlayerPrefs.GetInt ("level", 1) == 1) {
 			GameObject.Find ("M24_Gun").GetComponent<Gun> ().Clip = 8;
 			fixtime = 40.0f;
 
@@ -106,7 +106,7 @@ public class gamecontrol : MonoBehaviour
 		// Only the countdown stops while paused; the bottle and bullet checks below still run.
 		if (!pause.isPause) 
 		{
-			fixtime -= Time.fixedDeltaTime;
+			fixtime -= Time.deltaTime;
 			// Truncated toward zero, so 29.7 seconds shows "29".
 			mytime.text = string.Empty + ((int)fixtime).ToString();
 
@@ -122,6 +122,8 @@ public class gamecontrol : MonoBehaviour
 		// A level is won only while fixtime is not below zero, so clearing the last bottle after
 		// time runs out does not count.
 		if (bottlenum == 0 && fixtime >= 0.0f) {
+			// A loss queued while the last bottle was still breaking, or by an empty clip, is dropped.
+			CancelInvoke ("gameover");
 			Invoke ("levelcomplete", 0.2f);
 		}
 
@@ -246,7 +248,7 @@ public class gamecontrol : MonoBehaviour
 			} else {
 				PlayerPrefs.SetInt ("lock", 15);
 			}
-		} else if (PlayerPrefs.GetInt ("level") == 1) {
+		} else if (PlayerPrefs.GetInt ("level", 1) == 1) {
 			PlayerPrefs.SetInt ("level", 2);
 			if (PlayerPrefs.GetInt ("lock") > 1) {
 				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));

@@ -93,8 +93,8 @@ public class mainmenu : MonoBehaviour {
 					quitdialog.SetActive(false);
 					isQuit = false;
 					StartButton.gameObject.SetActive(true);
-                    soundOn.gameObject.SetActive(true);
-                    soundOff.gameObject.SetActive(true);
+                    soundOn.gameObject.SetActive(AudioListener.volume > 0);
+                    soundOff.gameObject.SetActive(AudioListener.volume == 0);
                     morebtn.gameObject.SetActive(true);
                     HelpButton.gameObject.SetActive(true);
 				}
@@ -119,8 +119,8 @@ public class mainmenu : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 				// Level selection covers the menu, so closing it brings the menu buttons back.
 				StartButton.gameObject.SetActive(true);
-                soundOn.gameObject.SetActive(true);
-                soundOff.gameObject.SetActive(true);
+                soundOn.gameObject.SetActive(AudioListener.volume > 0);
+                soundOff.gameObject.SetActive(AudioListener.volume == 0);
                 morebtn.gameObject.SetActive(true);
                 HelpButton.gameObject.SetActive(true);
 			}
@@ -321,8 +321,8 @@ public class mainmenu : MonoBehaviour {
 		StartButton.gameObject.SetActive(true);
         morebtn.gameObject.SetActive(true);
         HelpButton.gameObject.SetActive(true);
-        soundOn.gameObject.SetActive(true);
-        soundOff.gameObject.SetActive(true);
+        soundOn.gameObject.SetActive(AudioListener.volume > 0);
+        soundOff.gameObject.SetActive(AudioListener.volume == 0);
         GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 	}
 	

@@ -334,8 +334,7 @@ public class pause : MonoBehaviour
 		print ("next");
 		loading.SetActive (true);
         Application.LoadLevel ("tortezo");
-        // PlayerPrefs.GetInt without a default returns 0 for a missing key, so a missing "level"
-        // matches no branch.
+        // A missing "level" reads as 1, as in Start.
         if (PlayerPrefs.GetInt("level")==2&&PlayerPrefs.GetString("level2") == "clear")
         {
             PlayerPrefs.SetInt("level", 3);   
@@ -483,7 +482,7 @@ public class pause : MonoBehaviour
                 PlayerPrefs.SetInt("lock", 15);
             }
         }
-        else if (PlayerPrefs.GetInt("level") == 1)
+        else if (PlayerPrefs.GetInt("level", 1) == 1)
         { 
             PlayerPrefs.SetInt("level", 2);
             if (PlayerPrefs.GetInt("lock") > 1)

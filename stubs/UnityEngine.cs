@@ -136,6 +136,11 @@ namespace UnityEngine
 			Player.invokes.Add((this, methodName, Player.time + time));
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Player.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
+		}
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);
@@ -189,6 +194,8 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = Player.frame;
+		/// <summary>The last frame's length in scaled time.</summary>
+		public static float deltaTime => Player.frame * timeScale;
 	}
 
 	/// <summary>Keeps ints and strings for the run; a missing key, or one of the other kind, reads the default.</summary>
@@ -301,6 +308,7 @@ namespace UnityEngine
 			scenes = buildList.ToList();
 			PlayerPrefs.values.Clear();
 			Time.timeScale = AudioListener.volume = 1;
+			Time.fixedDeltaTime = frame;
 			AudioListener.pause = quit = false;
 			pressed.Clear();
 			time = 0;

@@ -32,6 +32,9 @@ public class LevelTests : Play
 		Player.Frame();
 		Assert.True(Active("level1"));
 		Assert.Equal("clear", PlayerPrefs.GetString("level1"));
+		Assert.Equal("8", Hud("bulletcount"));
+		Type("click next2");
+		Assert.Equal(2, PlayerPrefs.GetInt("level"));
 	}
 
 	[Fact]
@@ -117,6 +120,8 @@ public class LevelTests : Play
 	[Fact]
 	public void TheHudCountsDownTimeBottlesAndBullets()
 	{
+		// Physics at twice the frame rate; the countdown still follows the clock.
+		Time.fixedDeltaTime = Player.frame / 2;
 		Type("click play2");
 		Assert.Equal("69", Hud("mytime"));
 		Assert.Equal("3", Hud("bottlecount"));
@@ -154,6 +159,10 @@ public class LevelTests : Play
 	{
 		Type("click PlayLevel1");
 		PlayerPrefs.SetString("level1", "");
+		// The last bullet breaks the last bottle.
+		for (int shot = 0; shot < 5; shot++) {
+			Type("shoot level1");
+		}
 		Win(1);
 		Assert.True(Active("gamecomplete"));
 		Assert.False(Active("gameoverr"));
