@@ -352,7 +352,7 @@ namespace UnityEngine
 			down.Clear();
 			down.UnionWith(pressed);
 			pressed.Clear();
-			time += frame * Time.timeScale;
+			time += Time.deltaTime;
 
 			List<MonoBehaviour> live = Behaviours().Where(b => b.gameObject.activeInHierarchy).ToList();
 			foreach (MonoBehaviour b in live.Where(b => !b.awoken)) {
