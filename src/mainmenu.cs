@@ -27,7 +27,6 @@ public class mainmenu : MonoBehaviour {
     }
     public void soundOnButtonMethod()
     {
-        string VolumeCheck = PlayerPrefs.GetString("isVolume");
         // The saved "on"/"off" flag mirrors AudioListener.volume, which mutes all audio globally.
         PlayerPrefs.SetString("isVolume", "off");
         AudioListener.volume = 0;
@@ -37,7 +36,6 @@ public class mainmenu : MonoBehaviour {
     }
     public void soundOffButtonMethod()
     {
-        string VolumeCheck = PlayerPrefs.GetString("isVolume");
         PlayerPrefs.SetString("isVolume", "on");
         AudioListener.volume = 1;
         GetComponent<AudioSource>().PlayOneShot(bubbleClick);
