@@ -108,7 +108,7 @@ public class gamecontrol : MonoBehaviour
 		{
 			fixtime -= Time.deltaTime;
 			// Truncated toward zero, so 29.7 seconds shows "29".
-			mytime.text = string.Empty + ((int)fixtime).ToString();
+			mytime.text = ((int)fixtime).ToString();
 
 			if (fixtime <= 0.0f) {
 				Invoke ("gameover", 0.2f);
@@ -117,7 +117,7 @@ public class gamecontrol : MonoBehaviour
 
 		// Recounted every frame, so destroyed bottles drop out without extra bookkeeping.
 		bottlenum = GameObject.FindGameObjectsWithTag ("a").Length;
-		bottlecount.text = string.Empty + bottlenum.ToString ();
+		bottlecount.text = bottlenum.ToString ();
 
 		// A level is won only while fixtime is not below zero, so clearing the last bottle after
 		// time runs out does not count.
@@ -129,7 +129,7 @@ public class gamecontrol : MonoBehaviour
 
 		// Bullets are read back from the gun's Clip, which Start set for this level.
 		bulletnum = GameObject.Find ("M24_Gun").GetComponent<Gun> ().Clip;
-		bulletcount.text = string.Empty + bulletnum.ToString ();
+		bulletcount.text = bulletnum.ToString ();
 
 		if (bulletnum == 0) {
 			Invoke ("gameover", 0.2f);
